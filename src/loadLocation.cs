@@ -250,10 +250,10 @@ public class loadLocation : MonoBehaviour
             {
                 restoreSoundJustDied = false;
                 DeathIMG.gameObject.SetActive(false);
-                // Both sources are restored to the music level setting, because the death fade
-                // drove both toward zero.
+                // Each source is restored to its own level setting, because the death fade drove
+                // both toward zero.
                 soundMusic.currentAudioSouce.volume = soundSettings.soundLevelMusic;
-                soundAmbi.currentAudioSouce.volume = soundSettings.soundLevelMusic;
+                soundAmbi.currentAudioSouce.volume = soundSettings.soundLevelAmbi;
                 // On these pages the jukebox sounds are left muted after a death.
                 if ((page != "0701") && (page != "1009") && (page != "0702") && (page != "1001") && (page != "1501") && (page != "1502"))
                 {
@@ -749,8 +749,8 @@ public class loadLocation : MonoBehaviour
         {
             bg.sprite = Resources.Load<Sprite>(BGRampartsDIR);
             locName = "Loyalist Victory";
-            // Reaching this ending page asks the achievements component to check achievements. No
-            // other page calls it.
+            // Reaching this ending page asks the achievements component to check achievements;
+            // loadText.ChangeScene asks it again on every page.
             AchievementsNewground.checkAchievements();
         }
         else if (page == "3503")

@@ -217,7 +217,7 @@ public class soundAmbi : MonoBehaviour
         } else if(loc == "33"){
             currentAudioSouce = rampartsAmbi;
             rampartsAmbi.clip = (AudioClip)Resources.Load(rampartsAmbiDIR, typeof(AudioClip));
-        } else if(loc == "21" || loc == "22" || loc == "23" || loc == "24" || loc == "28" || loc == "29" || loc == "39" || loc == "31" || loc == "32" || loc == "34"){
+        } else if(loc == "21" || loc == "22" || loc == "23" || loc == "24" || loc == "28" || loc == "29" || loc == "30" || loc == "31" || loc == "32" || loc == "34"){
             currentAudioSouce = castleAmbi;
             castleAmbi.clip = (AudioClip)Resources.Load(castleAmbiDIR, typeof(AudioClip));
         }
