@@ -107,6 +107,7 @@ public static class Scenes
         Fill(fx, fx.transform);
         jukebox.jukeboxAudio = Source("jukeboxAudio", jukebox.transform);
         jukebox.jukeboxBtnClickFX = Source("jukeboxBtnClickFX", jukebox.transform, "jukeboxClick");
+        jukebox.jukeboxBtnClickFX.volume = 1f;
         foreach (AudioSource own in new[] { fx.comboSuccess, fx.droneBuzz, fx.staticNoise, fx.staticLoop, jukebox.jukeboxBtnClickFX })
         {
             if (own.clip == null) own.clip = Resources.Load<AudioClip>(own.name);

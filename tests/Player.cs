@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -86,6 +87,13 @@ public class Player
 
     /// <summary>The screen line that starts so, or null.</summary>
     public string Line(string start) { return Screen.FirstOrDefault(line => line.StartsWith(start)); }
+
+    /// <summary>The number that ends the screen line starting so.</summary>
+    public float Number(string start)
+    {
+        string line = Line(start);
+        return float.Parse(line.Substring(line.LastIndexOf(' ') + 1), CultureInfo.InvariantCulture);
+    }
 
     public void AssertPage(string page)
     {
