@@ -318,7 +318,7 @@ namespace UnityEngine
         public static void LogException(Exception exception) { messages.Add("error: " + exception); }
     }
 
-    public enum RuntimePlatform { WindowsPlayer, OSXPlayer, LinuxPlayer, WebGLPlayer }
+    public enum RuntimePlatform { WindowsPlayer, LinuxPlayer, WebGLPlayer }
 
     /// <summary>Nothing can open an address here, so OpenURL keeps it for the screen to show.</summary>
     public static class Application
@@ -337,7 +337,7 @@ namespace UnityEngine
         }
     }
 
-    public enum FullScreenMode { ExclusiveFullScreen, FullScreenWindow, MaximizedWindow, Windowed }
+    public enum FullScreenMode { FullScreenWindow, Windowed }
 
     /// <summary>The window: its size and mode, which the screen shows.</summary>
     public static class Screen
@@ -471,7 +471,7 @@ namespace UnityEngine
     public class Sprite : Object { }
     public class AudioClip : Object { }
 
-    public enum FilterMode { Point, Bilinear, Trilinear }
+    public enum FilterMode { Point, Bilinear }
     public class Texture : Object { public FilterMode filterMode = FilterMode.Bilinear; }
     public class Material : Object { public Texture mainTexture = new Texture(); }
     public class Font : Object { public Material material = new Material(); }
