@@ -171,8 +171,7 @@ public static class Scenes
         };
         for (int i = 0; i < inventoryItems.GetLength(0); i++)
         {
-            MethodInfo open = typeof(items).GetMethod(inventoryItems[i, 2]);
-            Button item = Btn(inventoryItems[i, 0], inventory, () => open.Invoke(items, null));
+            Button item = Btn(inventoryItems[i, 0], inventory, Call(items, inventoryItems[i, 2]));
             ItemPopUp(item.gameObject, hoverBox, hoverBoxText);
             Set(items, inventoryItems[i, 1], item.gameObject);
             if (inventoryItems[i, 3] != null) Set(icons, inventoryItems[i, 3], Picture(inventoryItems[i, 3], item.transform, false));
@@ -196,21 +195,12 @@ public static class Scenes
         quiz.QuizSheetSecIMG = quiz.securityAns.GetComponent<Image>();
         Fill(quiz, sheet);
         foreach (FieldInfo answer in typeof(quizSheetScript).GetFields())
-            if (answer.FieldType == typeof(Button))
-            {
-                MethodInfo press = typeof(quizSheetScript).GetMethod(answer.Name + "Press");
-                ((Button)answer.GetValue(quiz)).onClick.AddListener(() => press.Invoke(quiz, null));
-            }
+            if (answer.FieldType == typeof(Button)) ((Button)answer.GetValue(quiz)).onClick.AddListener(Call(quiz, answer.Name + "Press"));
 
         // The safe's keypad: letters by multi-tap on 0-9, * and # clear.
         location.safelockGameobject = Make("safelock", ui);
         location.safelockIMG = Img("safelockIMG", location.safelockGameobject.transform);
-        string[] keys = { "Zero", "One", "Two", "Three", "Four", "Five", "Six", "Seven", "Eight", "Nine" };
-        for (int i = 0; i < keys.Length; i++)
-        {
-            MethodInfo press = typeof(safeLock).GetMethod("press" + keys[i]);
-            Btn("Safe" + i, location.safelockGameobject.transform, () => press.Invoke(safe, null));
-        }
+        DigitKeys("Safe", location.safelockGameobject.transform, safe);
         Btn("SafeStar", location.safelockGameobject.transform, safe.pressStarHash);
         Btn("SafeHash", location.safelockGameobject.transform, safe.pressStarHash);
         safe.lettersSprite = new Sprite[27];
@@ -222,11 +212,7 @@ public static class Scenes
         // The cabinet's four-digit keypad.
         location.cabinetlockGameobject = Make("cabinetlock", ui);
         location.cabinetlockIMG = Img("cabinetlockIMG", location.cabinetlockGameobject.transform);
-        for (int i = 0; i < keys.Length; i++)
-        {
-            MethodInfo press = typeof(lockCombo).GetMethod("press" + keys[i]);
-            Btn("Cabinet" + i, location.cabinetlockGameobject.transform, () => press.Invoke(combo, null));
-        }
+        DigitKeys("Cabinet", location.cabinetlockGameobject.transform, combo);
         Btn("Clear", location.cabinetlockGameobject.transform, combo.clear);
         Btn("Enter", location.cabinetlockGameobject.transform, combo.enter);
         Fill(combo, location.cabinetlockGameobject.transform);
@@ -300,7 +286,7 @@ public static class Scenes
         // Testing buttons.
         Transform testing = Make("Testing", ui).transform;
         foreach (MethodInfo cheat in typeof(conditions).GetMethods())
-            if (cheat.Name.StartsWith("CHEAT")) Btn(cheat.Name, testing, () => cheat.Invoke(conditions, null));
+            if (cheat.Name.StartsWith("CHEAT")) Btn(cheat.Name, testing, Call(conditions, cheat.Name));
         Btn("cheatClock", testing, location.cheatClock);
         Btn("cheatSafelock", testing, location.cheatSafelock);
         Btn("cheatCabinetlock", testing, location.cheatCabinetlock);
@@ -372,6 +358,20 @@ public static class Scenes
         button.gameObject.AddComponent<buttonHoverExit>();
         button.gameObject.AddComponent<buttonDeselectOnExit>();
         return button;
+    }
+
+    /// <summary>A click that calls the script's public method of that name.</summary>
+    static UnityAction Call(object script, string method)
+    {
+        MethodInfo found = script.GetType().GetMethod(method);
+        return () => found.Invoke(script, null);
+    }
+
+    /// <summary>The keys 0 to 9 of a keypad, each calling the script's press method for its digit.</summary>
+    static void DigitKeys(string prefix, Transform panel, object script)
+    {
+        string[] digits = { "Zero", "One", "Two", "Three", "Four", "Five", "Six", "Seven", "Eight", "Nine" };
+        for (int i = 0; i < digits.Length; i++) Btn(prefix + i, panel, Call(script, "press" + digits[i]));
     }
 
     /// <summary>A sound bar: a value change and a pointer down each call the script.</summary>

@@ -201,7 +201,8 @@ namespace UnityEngine
 
         public static void Frames(float seconds)
         {
-            for (int i = 0; i < (int)Math.Round(seconds / frameTime); i++) Frame();
+            int frames = (int)Math.Round(seconds / frameTime);
+            for (int i = 0; i < frames; i++) Frame();
         }
 
         internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
