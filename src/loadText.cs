@@ -94,8 +94,9 @@ public class loadText : MonoBehaviour
             }
         }
 
-        loadLocation.changeLocations();
+        // The effects are cleared first: changeLocations' car scenes load soundFX's car door clip.
         soundFX.checkSFX(pageNum);
+        loadLocation.changeLocations();
         items.checkEnableButtons();
         iconsUpdate.changeIcons();
         AchievementsNewground.checkAchievements();

@@ -399,6 +399,7 @@ public class saveLoadGame : MonoBehaviour {
 		// page shows the same lights, lock and quiz results.
 		loadLocation.lightsOn = PlayerPrefs.GetInt("lightsOn") == 1;
 		soundFX.daisyDiaryGot = PlayerPrefs.GetInt("daisyDiaryGot") == 1;
+		soundFX.moonPoemGot = PlayerPrefs.GetInt("moonPoemGot") == 1;
 		loadLocation.restoreSoundJustDied = PlayerPrefs.GetInt("restoreSoundJustDied") == 1;
 		lockCombo.cabinetLockGuessed = PlayerPrefs.GetInt("cabinetLockGuessed") == 1;
 		quizSheetScript.q1Correct = PlayerPrefs.GetInt("q1Correct") == 1;
@@ -549,6 +550,7 @@ public class saveLoadGame : MonoBehaviour {
 
 				PlayerPrefs.SetInt("lightsOn", System.Convert.ToInt32(loadLocation.lightsOn));
 				PlayerPrefs.SetInt("daisyDiaryGot", System.Convert.ToInt32(soundFX.daisyDiaryGot));
+				PlayerPrefs.SetInt("moonPoemGot", System.Convert.ToInt32(soundFX.moonPoemGot));
 				PlayerPrefs.SetInt("restoreSoundJustDied", System.Convert.ToInt32(loadLocation.restoreSoundJustDied));
 				PlayerPrefs.SetInt("cabinetLockGuessed", System.Convert.ToInt32(lockCombo.cabinetLockGuessed));
 				PlayerPrefs.SetInt("q1Correct", System.Convert.ToInt32(quizSheetScript.q1Correct));
@@ -685,9 +687,10 @@ public class saveLoadGame : MonoBehaviour {
     	        items.medugalVialUsed = false;
 
 
-				// This flag is reset along with the daisyDiary item flags, so the diary can be
-				// collected again in a new game.
+				// These flags are reset along with the daisyDiary and moonPoem item flags, so the diary
+				// and the poem can be collected again in a new game.
 				soundFX.daisyDiaryGot = false;
+				soundFX.moonPoemGot = false;
 				loadLocation.lightsOn = false;
 				loadLocation.restoreSoundJustDied = false;
 				lockCombo.cabinetLockGuessed = false;

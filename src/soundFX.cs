@@ -152,8 +152,8 @@ public class soundFX : MonoBehaviour
         { item.clip = Resources.Load<AudioClip>(itemDIR); item.enabled = true; }
         //skills/moon
         if (page == "2503" && !daisyDiaryGot) { item.clip = Resources.Load<AudioClip>(itemDIR); item.enabled = true; daisyDiaryGot = true; }
-        // These static flags survive scene reloads, so the item sound for the diary and the poem
-        // plays only the first time those pages are seen in a session.
+        // These flags are saved with the game and cleared by a new game, so the item sound for the
+        // diary and the poem plays only the first time those pages are seen in a game.
         if (page == "2402" && !moonPoemGot) { item.clip = Resources.Load<AudioClip>(itemDIR); item.enabled = true; moonPoemGot = true; }
     }
 

@@ -31,7 +31,6 @@ public static class Scenes
         soundSettingsTitle sound = Script<soundSettingsTitle>(scripts);
         quitGame quit = Script<quitGame>(scripts);
         link link = Script<link>(scripts);
-        fullscreen fullscreen = Script<fullscreen>(scripts);
         Script<fullscreenTitlePage>(scripts);
         Script<fontFix>(scripts).fonts = new Font[] { Resources.Load<Font>("Fonts/TitleFont") };
 
@@ -48,7 +47,6 @@ public static class Scenes
         Btn("Credits", ui, page.creditsBtn);
         Btn("About", ui, page.aboutBtn);
         Btn("Sound", ui, page.soundOpen);
-        Btn("Fullscreen", ui, fullscreen.goFullscreen);
         Btn("Twitter", ui, link.OpenLinkJSPlugin).gameObject.AddComponent<twitter>();
         Btn("Facebook", ui, link.OpenLinkJSPlugin).gameObject.AddComponent<fbLink>();
         link.Field = Make("LinkInputField", ui).AddComponent<InputField>();
@@ -254,7 +252,10 @@ public static class Scenes
 
         // The pause menu, its sound settings and the credits.
         Btn("Settings", ui, settings.openMenu);
+        // The pause menu and the credits over it are overlays: their backgrounds catch the clicks
+        // meant for what was built before them.
         settings.main = Make("PauseMenu", ui, false);
+        settings.main.AddComponent<Image>();
         settings.menu = Make("Menu", settings.main.transform);
         Btn("Resume", settings.menu.transform, settings.closeMenu);
         Btn("SoundSettings", settings.menu.transform, settings.openSound);
@@ -271,6 +272,7 @@ public static class Scenes
         // The credits list ignores drags and is moved by its Scrollbar; the hint shows until the
         // list's content is scrolled up.
         exit.credits = Make("CreditsPanel", ui, false);
+        exit.credits.AddComponent<Image>();
         scrollStopDrag list = Make("CreditsList", exit.credits.transform).AddComponent<scrollStopDrag>();
         ((RectTransform)list.transform).anchoredPosition = new Vector2(0, 750);
         ((RectTransform)list.transform).sizeDelta = new Vector2(400, 500);

@@ -137,6 +137,10 @@ public class GameSceneTests
         Assert.NotNull(player.Line("sound singleGunshot"));
 
         Assert.NotNull(Player.LoadGame("1905").Line("sound carAmbi: SoundAmbiBunny/FXCarEngine"));
+
+        player = Player.LoadGame("1903");
+        player.Do("click choice1", "wait 5");
+        Assert.NotNull(player.Line("sound carDoor: SoundFXBunny/FXCarDoor"));
     }
 
     [Fact]
@@ -193,6 +197,33 @@ public class GameSceneTests
         player.Do("click Settings", "click ExitToMenu");
         Assert.True(player.Shows("button LoadGame"));
         Assert.True(player.Shows("sound musicTitle: musicTitle at volume 0.00"));
+    }
+
+    [Fact]
+    public void ThePauseMenuHoldsThePageUntilItIsClosed()
+    {
+        Player player = Player.LoadGame("0001");
+        player.Do("click Settings");
+        Assert.Equal(new[] { "choice1 is covered" }, player.Do("click choice1"));
+        player.Do("click Resume", "click choice1");
+        player.AssertPage("0002");
+    }
+
+    [Fact]
+    public void ThePauseMenusFullscreenFlipsTheSavedFlagAndTheScreen()
+    {
+        Player player = Player.LoadGame("0101");
+        player.Do("click Settings", "click Fullscreen");
+        Assert.True(saveLoadGame.fullscreenOn);
+        Assert.True(player.Shows("screen: Windowed 1024x576"));
+        player.Do("click Fullscreen");
+        Assert.False(saveLoadGame.fullscreenOn);
+        Assert.True(player.Shows("screen: FullScreenWindow 1920x1080"));
+        player.Do("click Fullscreen", "quit");
+        // Read again from their file, as the next run of the program does.
+        UnityEngine.PlayerPrefs.path = UnityEngine.PlayerPrefs.path;
+        Assert.Equal(1, UnityEngine.PlayerPrefs.GetInt("fullscreenOn"));
+        Assert.Equal("0101", UnityEngine.PlayerPrefs.GetString("pageNum"));
     }
 
     [Fact]

@@ -93,20 +93,6 @@ public class TitleTests
     }
 
     [Fact]
-    public void FullscreenFlipsTheSavedFlagAndTheScreen()
-    {
-        Player player = Player.Start();
-        player.Do("click Fullscreen");
-        Assert.True(saveLoadGame.fullscreenOn);
-        Assert.True(player.Shows("screen: Windowed 1024x576"));
-        player.Do("click Fullscreen");
-        Assert.False(saveLoadGame.fullscreenOn);
-        Assert.True(player.Shows("screen: FullScreenWindow 1920x1080"));
-        Assert.Equal(0, PlayerPrefs.GetInt("fullscreenOn"));
-        Assert.Equal(1, PlayerPrefs.GetInt("Save"));
-    }
-
-    [Fact]
     public void ButtonsPlayTheHoverSoundAndDropTheSelectionOnLeaving()
     {
         Player player = Player.Start();
