@@ -256,12 +256,12 @@ public class items : MonoBehaviour {
                 // referenced while shown.
                 QuizTipsIMG.sprite = Resources.Load<Sprite>(QuizTipsDIR);
                 QuizTipsFG.SetActive(true);
-                // Only one close-up is shown at a time; the other three panels are hidden. Their
-                // OPEN flags are not cleared, so the next press on one of those items may only
-                // close.
+                // Only one close-up is shown at a time; the other three panels are hidden and
+                // their OPEN flags cleared, so the next press on one of those items opens it.
                 DiaryNoteFG.SetActive(false);
                 MoonPoemFG.SetActive(false);
                 QuizSheetFG.SetActive(false);
+                DaisyDiaryFGOPEN = MoonPoemFGOPEN = QuizSheetFGOPEN = false;
             }
             else
             {
@@ -283,6 +283,7 @@ public class items : MonoBehaviour {
             DiaryNoteFG.SetActive(false);
             MoonPoemFG.SetActive(false);
             QuizTipsFG.SetActive(false);
+            DaisyDiaryFGOPEN = MoonPoemFGOPEN = QuizTipsFGOPEN = false;
         }
         else
         {
@@ -367,6 +368,7 @@ public class items : MonoBehaviour {
                 DiaryNoteFG.SetActive(false);
                 MoonPoemFG.SetActive(true);
                 QuizSheetFG.SetActive(false);
+                QuizTipsFGOPEN = DaisyDiaryFGOPEN = QuizSheetFGOPEN = false;
             }
             else
             {
@@ -409,6 +411,7 @@ public class items : MonoBehaviour {
                 DiaryNoteFG.SetActive(true);
                 MoonPoemFG.SetActive(false);
                 QuizSheetFG.SetActive(false);
+                QuizTipsFGOPEN = MoonPoemFGOPEN = QuizSheetFGOPEN = false;
             }
             else
             {

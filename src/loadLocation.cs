@@ -1356,9 +1356,10 @@ public class loadLocation : MonoBehaviour
         DeathIMG.alpha = 0f;
         DeathIMG.gameObject.SetActive(true);
         // Each frame moves alpha and both volumes 2% of the remaining way toward their target, so
-        // the speed depends on the frame rate. The loop stops once either volume drops below
-        // 0.0001. For example, starting at volume 1, 0.98^n < 0.0001 needs about 456 frames.
-        while (soundMusic.currentAudioSouce.volume >= 0.0001 && soundAmbi.currentAudioSouce.volume >= 0.0001 && DeathIMG.alpha != 1f)
+        // the speed depends on the frame rate. The loop stops once both volumes are below 0.0001
+        // and alpha is within 0.0001 of 1, so a silent track still lets the image fade in. For
+        // example, starting at volume 1, 0.98^n < 0.0001 needs about 456 frames.
+        while (soundMusic.currentAudioSouce.volume >= 0.0001 || soundAmbi.currentAudioSouce.volume >= 0.0001 || DeathIMG.alpha < 0.9999f)
         {        
             DeathIMG.alpha = Mathf.Lerp(DeathIMG.alpha, 1f, 0.02f);
             if (soundMusic.currentAudioSouce.volume >= 0.0001) soundMusic.currentAudioSouce.volume = Mathf.Lerp(soundMusic.currentAudioSouce.volume, 0f, 0.02f);

@@ -741,6 +741,9 @@ public class safeLock : MonoBehaviour
     /// </summary>
     private void wrongInput()
     {
+        // The fourth letter's key-light routine was stopped by checkIfCorrect before it could
+        // turn green off, so it is turned off here.
+        lightGreen.SetActive(false);
         lightRed.SetActive(true);
         // Blocks presses during the one-second red flash, so no new code is started until the
         // display has been cleared.

@@ -351,6 +351,9 @@ public class soundAmbi : MonoBehaviour
             StartCoroutine(ambiRoutine);
         }
         if(page == "3103"){
+            // Stops the castle loop started above, as on page 1400, so it is not left running
+            // where ambiRoutine can no longer reach it.
+            if(ambiRoutine != null){StopCoroutine(ambiRoutine);}
             ambiRoutine = page3103();
             StartCoroutine(ambiRoutine);
         }

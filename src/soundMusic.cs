@@ -44,6 +44,7 @@ public class soundMusic : MonoBehaviour
         if (castle.volume != 0 && currentAudioSouce != castle && lastAudioSouce != castle) { castle.clip = null; castle.volume = 0; castle.enabled = false; }
         if (labCellPassage.volume != 0 && currentAudioSouce != labCellPassage && lastAudioSouce != labCellPassage) { labCellPassage.clip = null; labCellPassage.volume = 0; labCellPassage.enabled = false; }
         if (upperCastle.volume != 0 && currentAudioSouce != upperCastle && lastAudioSouce != upperCastle) { upperCastle.clip = null; upperCastle.volume = 0; upperCastle.enabled = false; }
+        if (gameComplete.volume != 0 && currentAudioSouce != gameComplete && lastAudioSouce != gameComplete) { gameComplete.clip = null; gameComplete.volume = 0; gameComplete.enabled = false; }
     }
 
     float musicMaxVol;

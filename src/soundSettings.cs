@@ -47,11 +47,11 @@ public class soundSettings : MonoBehaviour
             soundFX = FindObjectOfType<soundFX>();
             jukebox = FindObjectOfType<jukebox>();
 
-            // Slider positions are rebuilt from the stored levels by adding the trim back: music
-            // adds 35% of the level, ambience 30%, effects nothing. For example, music 0.325 gives
-            // 0.43875.
-            soundBarMusic.value = soundLevelMusic + ((soundLevelMusic / 100) * 35);
-            soundBarAmbi.value = soundLevelAmbi + ((soundLevelAmbi / 100) * 30);
+            // Slider positions are rebuilt from the stored levels by undoing the trim: music plays
+            // at 65% of the slider, ambience at 70%, effects at 100%. For example, music 0.325
+            // gives 0.5.
+            soundBarMusic.value = (soundLevelMusic / 65) * 100;
+            soundBarAmbi.value = (soundLevelAmbi / 70) * 100;
             soundBarSFX.value = soundLevelSFX;
 
             // Pushes the carried-over levels to the audio sources as the scene starts.
@@ -127,6 +127,11 @@ public class soundSettings : MonoBehaviour
         else if (soundMusic.currentAudioSouce == soundMusic.trance)
         {
             soundMusic.trance.volume = soundLevelMusic;
+        }
+
+        else if (soundMusic.currentAudioSouce == soundMusic.bozo)
+        {
+            soundMusic.bozo.volume = soundLevelMusic;
         }
 
         else if (soundMusic.currentAudioSouce == soundMusic.castle)

@@ -25,11 +25,11 @@ public class soundSettingsTitle : MonoBehaviour
         soundFX = FindObjectOfType<soundFX>();
 
         // gameLoaded is set only by soundSettings.Awake. Until the in-game menu has loaded once,
-        // all three levels start at 0.5.
+        // all three sliders start at 0.5, which the trim makes music 0.325 and ambience 0.35.
         if (soundSettings.gameLoaded == false)
         {
-            soundSettings.soundLevelMusic = 0.5f;
-            soundSettings.soundLevelAmbi = 0.5f;
+            soundSettings.soundLevelMusic = 0.325f;
+            soundSettings.soundLevelAmbi = 0.35f;
             soundSettings.soundLevelSFX = 0.5f;
             updateSound();
         }
@@ -40,10 +40,10 @@ public class soundSettingsTitle : MonoBehaviour
     }
     void updateSound()
     {
-        // The sliders take the stored levels as they are, and the scroll calls then trim them.
-        // With the 0.5 defaults this gives music 0.325, ambience 0.35 and effects 0.5.
-        soundBarMusic.value = soundSettings.soundLevelMusic;
-        soundBarAmbi.value = soundSettings.soundLevelAmbi;
+        // The stored levels are trimmed volumes, so the sliders undo the trim, as soundSettings
+        // does, and the scroll calls then trim them again to the same levels.
+        soundBarMusic.value = (soundSettings.soundLevelMusic / 65) * 100;
+        soundBarAmbi.value = (soundSettings.soundLevelAmbi / 70) * 100;
         soundBarSFX.value = soundSettings.soundLevelSFX;
         musicScroll();
         ambiScroll();

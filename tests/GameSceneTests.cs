@@ -114,7 +114,7 @@ public class GameSceneTests
         Assert.True(player.Shows("sound jukeboxBtnClickFX: jukeboxClick at volume 1.00"));
         player.Do("wait 6", "click choice2");
         player.AssertPage("0405");
-        Assert.Equal("sound jukeboxAudio: SoundMusicBunny/PaganCrossJukebox1 at volume 0.29", player.Line("sound jukeboxAudio"));
+        Assert.Equal("sound jukeboxAudio: SoundMusicBunny/PaganCrossJukebox1 at volume 0.33", player.Line("sound jukeboxAudio"));
         Assert.Null(player.Line("sound jukeboxBtnClickFX"));
     }
 
@@ -125,8 +125,8 @@ public class GameSceneTests
         Assert.NotNull(player.Line("sound shopsAmbi: SoundAmbiBunny/ShopRadio&Typing"));
         player.Do("click choice1", "wait 10");
         player.AssertPage("0901");
-        Assert.True(player.Shows("sound shops: SoundMusicBunny/PrincessHauntedShops at volume 0.29"));
-        Assert.True(player.Shows("sound dryCleanersAmbi: SoundAmbiBunny/DryCleanersAmbience at volume 0.32"));
+        Assert.True(player.Shows("sound shops: SoundMusicBunny/PrincessHauntedShops at volume 0.32"));
+        Assert.True(player.Shows("sound dryCleanersAmbi: SoundAmbiBunny/DryCleanersAmbience at volume 0.35"));
         Assert.Null(player.Line("sound shopsAmbi"));
 
         player = Player.LoadGame("0301");
@@ -154,8 +154,8 @@ public class GameSceneTests
         player.Do("click choice1");
         player.AssertPage("0701");
         Assert.Null(player.Line("group DeathIMG"));
-        Assert.True(player.Shows("sound outdoors: SoundMusicBunny/OppressiveAmbienceOutdoors at volume 0.29"));
-        Assert.True(player.Shows("sound outsideAmbi: SoundAmbiBunny/OutsideAmbience at volume 0.32"));
+        Assert.True(player.Shows("sound outdoors: SoundMusicBunny/OppressiveAmbienceOutdoors at volume 0.33"));
+        Assert.True(player.Shows("sound outsideAmbi: SoundAmbiBunny/OutsideAmbience at volume 0.35"));
     }
 
     [Fact]
