@@ -28,9 +28,6 @@ public class soundAmbi : MonoBehaviour
 
     public AudioSource randomFXOneShot;
 
-    /// <summary>
-    /// Declared but not read by any method here.
-    /// </summary>
     WaitForSeconds wait = new WaitForSeconds(0.3f);
     IEnumerator lastRoutineIN;
     IEnumerator lastRoutineOUT;
@@ -173,7 +170,7 @@ public class soundAmbi : MonoBehaviour
     public void checkAmbi(string page){ //called when changing pages
         // Rounds to two places so fadeIN's exact equality test can be reached, e.g. 0.6666 becomes
         // 0.67.
-        ambiMaxVol = (float)System.Math.Round((double)soundSettings.soundLevelAmbi, 2);
+        ambiMaxVol = (float)System.Math.Round(soundSettings.soundLevelAmbi, 2);
         ambi(page); //checks if need to change ambiance
         special(page);
     }
