@@ -93,7 +93,6 @@ public class lockClock : MonoBehaviour
     /// </summary>
     IEnumerator reelUpMonth(Transform reel1, Transform reel2, Transform reel3)
     {
-        float anchoredY = reel1.GetComponent<RectTransform>().anchoredPosition.y;
         // One child height split into 13 steps, e.g. a height of 260 gives 20 per step.
         float move = reel1.GetChild(0).GetComponent<RectTransform>().sizeDelta.y / 13;
         for (int i = 0; i < 13; i++)
@@ -117,7 +116,6 @@ public class lockClock : MonoBehaviour
     }
     IEnumerator reelDownMonth(Transform reel1, Transform reel2, Transform reel3)
     {
-        float anchoredY = reel1.GetComponent<RectTransform>().anchoredPosition.y;
         float move = reel1.GetChild(0).GetComponent<RectTransform>().sizeDelta.y / 13;
         for (int i = 0; i < 13; i++)
         {
@@ -143,7 +141,6 @@ public class lockClock : MonoBehaviour
     /// </summary>
     IEnumerator reelUpDay(Transform reel1, Transform reel2, Transform reel3)
     {
-        float anchoredY = reel1.GetComponent<RectTransform>().anchoredPosition.y;
         // E.g. a height of 640 gives 20 per step across the 32 steps.
         float move = reel1.GetChild(0).GetComponent<RectTransform>().sizeDelta.y / 32;
         for (int i = 0; i < 32; i++)
@@ -164,7 +161,6 @@ public class lockClock : MonoBehaviour
 
     IEnumerator reelDownDay(Transform reel1, Transform reel2, Transform reel3)
     {
-        float anchoredY = reel1.GetComponent<RectTransform>().anchoredPosition.y;
         float move = reel1.GetChild(0).GetComponent<RectTransform>().sizeDelta.y / 32;
         for (int i = 0; i < 32; i++)
         {
