@@ -1,7 +1,7 @@
 using System.Linq;
 using Xunit;
 
-/// <summary>The jobs of the GameScene, played as a person types.</summary>
+/// <summary>The GameScene, played as a person types.</summary>
 public class GameSceneTests
 {
     [Fact]

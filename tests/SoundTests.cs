@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The mended slips of the sound code.</summary>
+/// <summary>Music, ambience and effects as pages, deaths and scenes change.</summary>
 public class SoundTests
 {
     [Fact]

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using Xunit;
 
-/// <summary>The jobs of the Title scene, played as a person types.</summary>
+/// <summary>The Title scene, played as a person types.</summary>
 public class TitleTests
 {
     [Fact]
